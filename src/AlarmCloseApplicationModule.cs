@@ -16,7 +16,7 @@ public class AlarmCloseApplicationModule : AbpModule
     {
         // Registers the object mapper with this module as its context, matching
         // ObjectMapperContext in the base app service.
-        AbpAutoMapperServiceCollectionExtensions.AddAutoMapperObjectMapper<AlarmCloseApplicationModule>(context.Services);
+        context.Services.AddAutoMapperObjectMapper<AlarmCloseApplicationModule>();
         Configure<AbpAutoMapperOptions>(options =>
         {
             // Validation makes mapping configuration errors surface at startup rather than at the
